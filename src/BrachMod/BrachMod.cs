@@ -1,18 +1,12 @@
 using BepInEx;
-using BepInEx.Configuration;
 using R2API;
-using R2API.Networking.Interfaces;
-using R2API.Networking;
 using RoR2;
 using System;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
 using Path = System.IO.Path;
-using RoR2.Projectile;
-using EntityStates;
 using R2API.Utils;
-using UnityEngine.Networking;
 
 namespace BrachMod
 {
