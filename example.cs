@@ -7,5 +7,5 @@ new GameObject().AddComponent<BrachMod.BrachMod>();
 SurvivorCatalog.Init();
 foreach (var skin in BodyCatalog.GetBodySkins(BodyCatalog.FindBodyIndex(SurvivorCatalog.GetSurvivorDef(SurvivorIndex.Croco).bodyPrefab)))
 {
-    Console.WriteLine($"{skin.name} {skin.nameToken} {skin.icon?.name} {skin.meshReplacements?[0].mesh.name}".TrimEnd());
+    Console.WriteLine($"{skin.name} {skin.nameToken} {skin.icon?.name} {skin.meshReplacements?.FirstOrDefault().mesh?.name}".TrimEnd());
 }

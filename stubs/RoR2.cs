@@ -39,7 +39,7 @@ namespace RoR2
         public GameObject rootObject;
         public GameObjectActivation[] gameObjectActivations;
         public CharacterModel.RendererInfo[] rendererInfos;
-        public MeshReplacement[] meshReplacements;
+        public MeshReplacement[] meshReplacements = { };
 
         public struct GameObjectActivation
         {
