@@ -40,7 +40,6 @@ namespace BrachMod
             GameObject bodyPrefab = SurvivorCatalog.GetSurvivorDef(SurvivorIndex.Croco).bodyPrefab;
             Renderer[] renderers = bodyPrefab.GetComponentsInChildren<Renderer>(true);
             ModelSkinController component = bodyPrefab.GetComponentInChildren<ModelSkinController>();
-            var g = component.gameObject;
             Material material = UnityEngine.Object.Instantiate<Material>(Resources.Load<GameObject>("Prefabs/CharacterBodies/CommandoBody").GetComponentInChildren<CharacterModel>().baseRendererInfos[0].defaultMaterial);
             material.SetColor("_Color", Color.white);
             material.SetTexture("_MainTex", MainAssetBundle.LoadAsset<Material>("BrachMat").GetTexture("_MainTex"));
@@ -54,7 +53,7 @@ namespace BrachMod
                 Icon = MainAssetBundle.LoadAsset<Sprite>("icon"),
                 Name = "BrachMod",
                 NameToken = "Brachydios",
-                RootObject = g,
+                RootObject = component.gameObject,
                 BaseSkins = new SkinDef[]
                 {
                     component.skins[0]
