@@ -39,7 +39,7 @@ namespace BrachMod
         {
             GameObject bodyPrefab = SurvivorCatalog.GetSurvivorDef(SurvivorIndex.Croco).bodyPrefab;
             Renderer[] renderers = bodyPrefab.GetComponentsInChildren<Renderer>(true);
-            ModelSkinController component = bodyPrefab.GetComponentInChildren<ModelSkinController>();
+            ModelSkinController skinController = bodyPrefab.GetComponentInChildren<ModelSkinController>();
             Material material = UnityEngine.Object.Instantiate<Material>(Resources.Load<GameObject>("Prefabs/CharacterBodies/CommandoBody").GetComponentInChildren<CharacterModel>().baseRendererInfos[0].defaultMaterial);
             material.SetColor("_Color", Color.white);
             material.SetTexture("_MainTex", MainAssetBundle.LoadAsset<Material>("BrachMat").GetTexture("_MainTex"));
@@ -53,10 +53,10 @@ namespace BrachMod
                 Icon = MainAssetBundle.LoadAsset<Sprite>("icon"),
                 Name = "BrachMod",
                 NameToken = "Brachydios",
-                RootObject = component.gameObject,
+                RootObject = skinController.gameObject,
                 BaseSkins = new SkinDef[]
                 {
-                    component.skins[0]
+                    skinController.skins[0]
                 },
                 UnlockableName = "",
                 GameObjectActivations = new SkinDef.GameObjectActivation[]
@@ -88,10 +88,10 @@ namespace BrachMod
                 ProjectileGhostReplacements = new SkinDef.ProjectileGhostReplacement[0],
                 MinionSkinReplacements = new SkinDef.MinionSkinReplacement[0],
             };
-            Array.Resize(ref component.skins, component.skins.Length + 1);
-            component.skins[component.skins.Length - 1] = LoadoutAPI.CreateNewSkinDef(skinDefInfo);
+            Array.Resize(ref skinController.skins, skinController.skins.Length + 1);
+            skinController.skins[skinController.skins.Length - 1] = LoadoutAPI.CreateNewSkinDef(skinDefInfo);
             SkinDef[][] skins = Reflection.GetFieldValue<SkinDef[][]>(typeof(BodyCatalog), "skins");
-            skins[BodyCatalog.FindBodyIndex(bodyPrefab)] = component.skins;
+            skins[BodyCatalog.FindBodyIndex(bodyPrefab)] = skinController.skins;
             Reflection.SetFieldValue(typeof(BodyCatalog), "skins", skins);
         }
     }
